@@ -1,0 +1,10 @@
+namespace SolveTo
+{
+    public class CT_DisconnectionReason
+    {
+        protected byte value = 0;
+        public CT_DisconnectionReason()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SolveTo
+{
+    public class CT_AcessStatus
+    {
+        protected byte value;
+        public CT_AcessStatus()
+        {
+        }
+    }    
+}

@@ -1,0 +1,10 @@
+namespace SolveTo
+{
+    public class CT_Double
+    {
+        protected double value;
+        public CT_Double()
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Prot.Enums;
+using Prot.BO;
+using SolveTo;
+using Prot;
+namespace CommEngine
+{
+    public class CCMP_IE_ClientLogFileReq
+    {
+        protected short m_ieId      ;
+        protected short m_msgLength ;
+        protected short m_reportType;
+        protected short m_repotingModule;
+        protected int   m_errorId   ;
+        protected byte  m_severity  ;
+        protected int  m_sessionID;
+        protected short m_LogFileLength;
+        protected byte [] m_LogFile;
+    }
+}

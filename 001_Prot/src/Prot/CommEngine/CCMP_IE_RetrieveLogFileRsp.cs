@@ -1,0 +1,21 @@
+using Prot.Enums;
+
+namespace CommEngine
+{
+    public class CCMP_IE_RetrieveLogFileRsp
+    {
+        // Common
+        protected short m_ieId;
+        protected short m_msgLengt;
+
+        //Elements
+        protected short m_reportType; 
+        protected int  m_reserved1;
+        protected int  m_reserved2;
+        protected int  m_reserved3;
+        protected int  m_reserved4;
+
+        // Pre calculated size acquired once after construction
+        public readonly int SIZE;
+    }
+}

@@ -1,0 +1,26 @@
+namespace Prot.Enums
+{
+    public enum CCMPResIDS
+    {
+        CCMP_RES_ID_CLIENT_REG = 0x0000,
+        CCMP_RES_ID_AP_REG = 0x0001,
+        CCMP_RES_DUMMY1 = 0x0002,
+        CCMP_RES_ID_REPORT_LOG_FILE = 0x0003,
+        CCMP_RES_DUMMY2 = 0x0004,
+        CCMP_RES_DUMMY3 = 0x0005,
+        CCMP_RES_DUMMY4 = 0x0006,
+        CCMP_RES_DUMMY5 = 0x0007,
+        CCMP_RES_ID_ACCESS_RES = 0x0008,
+        CCMP_RES_ID_LOGIN_RES = 0x0009,
+        CCMP_RES_ID_PASS_RET = 0x000A,
+        CCMP_RES_DUMMY6 = 0x000b,
+        CCMP_RES_ID_BIN_FILE_RES = 0x000C,
+        CCMP_RES_ID_CON_REPORT = 0x000D,
+        CCMP_RES_ID_AP_UNREG_RES = 0x000E,
+        CCMP_RES_ID_EXTENDED_LIFE = 0x000F,
+        CCMP_RES_ID_TOPOLOGY_RES = 0x0010,
+        CCMP_RES_ID_CACHE_RETRIVE = 0x0011,
+        CCMP_RES_ID_CON_RES = 0x0012
+
+    }
+}

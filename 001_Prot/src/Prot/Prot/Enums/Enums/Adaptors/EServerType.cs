@@ -1,0 +1,12 @@
+namespace Prot.Enums
+{
+    public enum EServerType
+    {
+        GateServer,
+        LoginServer,
+        CommEngineSerer,
+        AppServer,
+        LogServer,
+        CacheServer
+    }
+}

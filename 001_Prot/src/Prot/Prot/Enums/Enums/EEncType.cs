@@ -1,0 +1,11 @@
+namespace Prot.Enums
+{
+    public enum EEncType
+    {
+        eNotEnc,
+        eGenEnc,
+        eWepEnc,
+        eWpaEnc,
+        eWpa2Enc
+    }
+}

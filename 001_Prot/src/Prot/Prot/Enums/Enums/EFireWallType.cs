@@ -1,0 +1,10 @@
+namespace Prot.Enums
+{
+    public enum EFireWallType
+    {
+        eFWSignaling,
+        eFWInternetNoWLan,
+        eFWInternetWithWLan,
+        eFWNone
+    }
+}

@@ -1,0 +1,9 @@
+namespace Prot.Enums
+{
+    public enum EGender
+    {
+        eMale,
+        eFemale,
+        eUnKnown
+    }
+}

@@ -1,0 +1,9 @@
+namespace Prot.Enums
+{
+    public enum EInactivityState
+    {
+        eConNotInit,
+        eConActive,
+        eConInactive
+    }
+}

@@ -1,0 +1,11 @@
+namespace Prot.Enums
+{
+    public enum EOSVersion
+    {
+        OS_XP,
+        OS_VISTA,
+        OS_MAC,
+        OS_CE,
+        OS_Symbian
+    }
+}

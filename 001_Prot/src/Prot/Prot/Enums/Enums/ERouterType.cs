@@ -1,0 +1,9 @@
+namespace Prot.Enums
+{
+    public enum ERouterType
+    {
+        eNetwork,
+        eAdHoc,
+        eUnKnownNetwork
+    }
+}

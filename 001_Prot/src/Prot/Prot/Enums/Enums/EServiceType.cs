@@ -1,0 +1,8 @@
+namespace Prot.Enums
+{
+    public enum EServiceType
+    {
+        eServiceNone,
+        eServiceCaptivePortal
+    }
+}

@@ -1,0 +1,11 @@
+namespace services
+{
+    public interface Service
+    {
+        ServiceHeader SrvcHeader
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using CommEngine;
+
+namespace services
+{
+    public interface ITopologyMan
+    {
+        CCMP_IE_TopologyReqV3[] GetTopologyList();
+    }
+}

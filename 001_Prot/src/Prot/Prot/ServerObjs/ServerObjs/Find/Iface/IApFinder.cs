@@ -1,0 +1,7 @@
+namespace Prot.ServerObjs.Req
+{
+    public interface IApFinder
+    {
+        APInfo FindAPInList(string _MacAddr);
+    }
+}

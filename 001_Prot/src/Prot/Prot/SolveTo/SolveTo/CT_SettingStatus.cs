@@ -1,0 +1,7 @@
+namespace SolveTo
+{
+    public class CT_SettingStatus
+    {
+        protected byte m_status;   //uint8 
+    }
+}

@@ -1,0 +1,7 @@
+namespace SolveTo
+{
+    public class CT_Uint64
+    {
+        protected long value;
+    }
+}
