@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using System.IO;
 using WiFi;
 using Util;
+using SolveTo;
 
 namespace Prot
 {

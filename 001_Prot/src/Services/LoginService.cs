@@ -1,5 +1,4 @@
 using Prot.Enums;
-using Prot.Structs;
 using Util;
 using CommEngine;
 

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text;
 using System.Reflection;
+using EventWaitHandle = System.Threading.EventWaitHandle;
+using EventResetMode = System.Threading.EventResetMode;
 
 using WiFi;
 using Prot;

@@ -30,7 +30,7 @@ namespace CommEngine
 
         public override void PrepareIE()
         {
-            m_ieId = (int)CCMP_IE_FLAG.IE_CONNECTION_REPORT;
+            m_ieId = (int)CCMPIEIDS.CCMP_IE_ID_CONNECT_REPORT;
             m_macAddr = new CT_MacAddr(WiFiImpl.GetAssociatedMacAddrOldFrmt());
 
             // Init our current connection essence with its safe values; might be overiden

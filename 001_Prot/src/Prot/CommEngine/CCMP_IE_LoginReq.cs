@@ -1,7 +1,7 @@
 using WiFi;
 using Util;
 using SolveTo;
-using Prot.Profs;
+using static Prot.Profs;
 
 namespace CommEngine
 {
@@ -24,7 +24,7 @@ namespace CommEngine
 
 		public override void PrepareIE()
 		{
-			m_ieId = (int)CCMP_IE_FLAG.IE_LOGINREQ;	
+			m_ieId = (int)Prot.Enums.CCMPIEIDS.CCMP_IE_ID_LOGIN_REQ;	
 		 
 			m_cncId = new CT_CncId( Client.CurrClientID );
 			m_cnuId = new CT_CnuId( User.CurrUserID );

@@ -12,7 +12,7 @@ namespace CommEngine
         private CT_MacAddr m_macAddr = new CT_MacAddr();
         private CT_MeasurementType m_measurmentMask = new CT_MeasurementType();
         private CT_NetworkType m_apBand = new CT_NetworkType(CT_NetworkType.INFRASTRUCTURE);
-        private CT_Cipher m_encType = new CT_Cipher(Prot.Enums.ECipher.DISABLED);
+        private CT_Cipher m_encType = new CT_Cipher(Prot.Enums.ECipher.NONE);
         private byte m_keyEncIdx;
         private CT_Accessibility m_accessability = new CT_Accessibility();
         private CT_IPAddr m_defaultGw = new CT_IPAddr();

@@ -1,5 +1,5 @@
 using SolveTo;
-using Prot.Profs;
+using static Prot.Profs;
 
 namespace services
 {

@@ -13,7 +13,7 @@ namespace CommEngine
         protected CT_MacAddr m_macAddr = new CT_MacAddr();
         protected CT_MeasurementType m_measurmentTaken = new CT_MeasurementType();
         protected CT_NetworkType m_networkType = new CT_NetworkType(CT_NetworkType.INFRASTRUCTURE); 
-        protected CT_Cipher m_encType = new CT_Cipher(0);
+        protected CT_Cipher m_encType = new CT_Cipher((byte)0);
         protected byte m_keyEncIdx = 0;
         protected CT_Accessibility m_accessability = new CT_Accessibility();
         protected CT_IPAddr m_defaultGw = new CT_IPAddr();

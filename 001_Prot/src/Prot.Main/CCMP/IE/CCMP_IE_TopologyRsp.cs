@@ -1,7 +1,5 @@
 using Prot.Enums;
 using PProt = Prot;
-using Prot.BO;
-using Prot.Msrs.Profile;
 using SolveTo;
 
 namespace CommEngine

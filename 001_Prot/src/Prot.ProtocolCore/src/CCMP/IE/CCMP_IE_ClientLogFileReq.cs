@@ -1,5 +1,4 @@
 using Prot.Enums;
-using Prot.BO;
 using SolveTo;
 using Prot;
 namespace CommEngine

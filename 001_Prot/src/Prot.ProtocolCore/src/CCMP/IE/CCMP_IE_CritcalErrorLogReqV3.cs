@@ -1,5 +1,4 @@
 using Prot.Enums;
-using Prot.BO;
 using PEnums = Prot.Enums;
 using SolveTo;
 

@@ -1,7 +1,6 @@
 using System;
 using Prot.Enums;
 using PProt = Prot;
-using Prot.BO;
 using SolveTo;
 
 namespace CommEngine

@@ -10,7 +10,7 @@ namespace TelteRex
 	using System.Runtime.InteropServices;
 	using System.Diagnostics;
 	using Prot;
-	using Prot.Profs;
+	using static Prot.Profs;
 	using Util;
 	using TelteRexEngine;
 	using TelteRex.Resources;
@@ -967,35 +967,35 @@ namespace TelteRex
 		{
 			switch( resID )
 			{
-				case( Prot.Enums.CCMPResIDS.GetSrvrAccessRes ):
+				case( Prot.Enums.CCMPResIDS.CCMP_RES_ID_ACCESS_RES ):
 					Invoke( m_GetServerAccessRes, new object[] { evntData });
 					break;
 
-				case( Prot.Enums.CCMPResIDS.GetSrvrCacheRetrieveRes ):
+				case( Prot.Enums.CCMPResIDS.CCMP_RES_ID_CACHE_RETRIVE ):
 					Invoke( m_GetServerCacheRetrieveRes, new object[] { evntData });
 					break;
 
-				case( Prot.Enums.CCMPResIDS.GetSrvrClientRegRes ):
+				case( Prot.Enums.CCMPResIDS.CCMP_RES_ID_CLIENT_REG ):
 					Invoke( m_GetServerClientRegRes, new object[] { evntData });
 					break;
 
-				case( Prot.Enums.CCMPResIDS.GetSrvrConReportRes ):
+				case( Prot.Enums.CCMPResIDS.CCMP_RES_ID_CON_REPORT ):
 					Invoke( m_GetServerConReportRes, new object[] { evntData });
 					break;
 
-				case( Prot.Enums.CCMPResIDS.GetSrvrConRes ):
+				case( Prot.Enums.CCMPResIDS.CCMP_RES_ID_CON_RES ):
 					Invoke( m_GetServerConRes, new object[] { evntData });
 					break;
 
-				case( Prot.Enums.CCMPResIDS.GetSrvrLoginRes ):
+				case( Prot.Enums.CCMPResIDS.CCMP_RES_ID_LOGIN_RES ):
 					Invoke( m_GetServerLoginRes, new object[] { evntData });								
 					break;
 
-				case( Prot.Enums.CCMPResIDS.GetSrvrPassRetRes ):
+				case( Prot.Enums.CCMPResIDS.CCMP_RES_ID_PASS_RET ):
 					Invoke( m_GetServerPassRetRes, new object[] { evntData });								
 					break;
 
-				case( Prot.Enums.CCMPResIDS.GetSrvrTopologyRes ):
+				case( Prot.Enums.CCMPResIDS.CCMP_RES_ID_TOPOLOGY_RES ):
 					Invoke( m_GetServerTopologyRes, new object[] { evntData } );
 					break;
 
@@ -1458,7 +1458,7 @@ namespace TelteRex
 					Prot.Enums.ECStatus status = (Prot.Enums.ECStatus)_SrvrData;
 					switch( status )
 					{
-						case( Prot.Enums.ECStatus.chVrsAccounts_Login_PROCEED_WITH_LOGIN):
+						case( Prot.Enums.ECStatus.CSTATUS_OK):
 							if( User.IsGuest )
 							{
 								LabelSrvrData.Text = "Welcome Guest";
@@ -1469,7 +1469,7 @@ namespace TelteRex
 							}
 							break;
 
-						case( Prot.Enums.ECStatus.chVrsAccounts_Login_INVALID_CLIENT_NAME):
+						case( Prot.Enums.ECStatus.CSTATUS_CREDENTIAL_ERROR):
 							MessageBox.Show( "User name or password incorrect", "TelteRex", MessageBoxButtons.OK,
 												MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1 );
                             TelteRexEngine.Engine.ServerRes.LoginWithDifferentUser(Util.BaseParams.InitCfg.GuestUserName, Util.BaseParams.InitCfg.GuestPswd);

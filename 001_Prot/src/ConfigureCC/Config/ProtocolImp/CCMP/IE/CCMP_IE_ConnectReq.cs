@@ -1,6 +1,5 @@
 using SolveTo;
 using Prot.Enums;
-using Prot.BO;
 using Prot;
 using PEnums = Prot.Enums;
 

@@ -3,7 +3,6 @@ using System.Text;
 using System.Net;
 using SolveTo;
 using Prot.Enums;
-using Prot.BO;
 using Prot;
 using PEnums = Prot.Enums;
 using Util;
