@@ -42,6 +42,7 @@ namespace TelteRexEngine.Cmm
 		private volatile bool m_Stop;
 
 		private bool m_PowerOn;
+		private object m_PowerLock = new object();
 		private bool m_Cradle;
 		private bool m_SuggestedWiFiOff;
 		private int m_Periods;
@@ -52,7 +53,10 @@ namespace TelteRexEngine.Cmm
 		public void StartCMM()
 		{
 			m_Stop = false;
-			m_PowerOn = Engine.WiFiMan.PowerOn;
+			lock (m_PowerLock)
+			{
+				m_PowerOn = Engine.WiFiMan.PowerOn;
+			}
 			m_Cradle = SystemState.CradlePresent;
 			m_SuggestedWiFiOff = false;
 			m_Thread = new Thread(Run);
@@ -143,10 +147,16 @@ namespace TelteRexEngine.Cmm
 				Engine.SendEvent(Engine2GUIMsg.EngineActivSyncDetected, null);
 			}
 
-			if (Engine.WiFiMan.PowerOn != m_PowerOn)
+			bool powerOn;
+			lock (m_PowerLock)
 			{
-				PowerChanged(!m_PowerOn);
-				Engine.SendEvent(m_PowerOn ? Engine2GUIMsg.EngineWifiOn : Engine2GUIMsg.EngineWifiOff, null);
+				powerOn = Engine.WiFiMan.PowerOn;
+			}
+			if (powerOn != m_PowerOn)
+			{
+				// switched by another program
+				PowerChanged(powerOn);
+				Engine.SendEvent(powerOn ? Engine2GUIMsg.EngineWifiOn : Engine2GUIMsg.EngineWifiOff, null);
 			}
 
 			if (m_PowerOn)
@@ -167,9 +177,18 @@ namespace TelteRexEngine.Cmm
 		}
 
 		/// <summary>
-		/// The radio was switched on or off
+		/// Switches the radio on or off
 		/// </summary>
-		internal void PowerChanged(bool _PowerOn)
+		internal void SetPower(bool _PowerOn)
+		{
+			lock (m_PowerLock)
+			{
+				Engine.WiFiMan.PowerOn = _PowerOn;
+				PowerChanged(_PowerOn);
+			}
+		}
+
+		private void PowerChanged(bool _PowerOn)
 		{
 			m_PowerOn = _PowerOn;
 			if (!_PowerOn)
@@ -196,13 +215,26 @@ namespace TelteRexEngine.Cmm
 		/// </summary>
 		private void WakeUp()
 		{
-			m_WifiOffMode = true;
-			Engine.WiFiMan.PowerOn = true;
+			lock (m_PowerLock)
+			{
+				if (m_PowerOn)
+					return;
+				m_WifiOffMode = true;
+				Engine.WiFiMan.PowerOn = true;
+			}
 			Engine.Spots.Update(Engine.WiFiMan.Scan());
-			Engine.WiFiMan.PowerOn = false;
-			m_WifiOffMode = false;
-			Log.DbgLog("Woke WiFi: {0} spots", Engine.TotalAPNum);
-			Engine.SendEvent(Engine2GUIMsg.EngineUpdateWifiOffData, null);
+			lock (m_PowerLock)
+			{
+				// unless the user switched WiFi on meanwhile
+				if (!m_PowerOn)
+					Engine.WiFiMan.PowerOn = false;
+				m_WifiOffMode = false;
+			}
+			if (!m_PowerOn)
+			{
+				Log.DbgLog("Woke WiFi: {0} spots", Engine.TotalAPNum);
+				Engine.SendEvent(Engine2GUIMsg.EngineUpdateWifiOffData, null);
+			}
 		}
 
 		private void AutoConnect()
@@ -304,6 +336,8 @@ namespace TelteRexEngine.Cmm
 			Engine.Spots.Save();
 			Log.DbgLog("Connected to {0}", _APInfo.Name);
 			Engine.SendEvent(Engine2GUIMsg.EngineAPConnected, null);
+			Engine.SendEvent(Engine2GUIMsg.EngineAPListUpdated, null);
+			Engine.SendEvent(Engine2GUIMsg.EngineCacheListUpdated, null);
 			PlaySound(TelteRex.Properties.Resources.Connect);
 			if (_APInfo.Verified)
 				Engine.ServerRes.OnConnected();
@@ -311,7 +345,8 @@ namespace TelteRexEngine.Cmm
 
 		private void PlaySound(byte[] _Sound)
 		{
-			if (!m_PlaySounds)
+			// Mono's player never returns on a machine without a sound card
+			if (!m_PlaySounds || (Environment.OSVersion.Platform == PlatformID.Unix && !Directory.Exists("/dev/snd")))
 				return;
 			try
 			{

@@ -141,11 +141,7 @@ namespace TelteRexEngine
 		public static bool WiFiOn
 		{
 			get { return m_WiFiMan.PowerOn; }
-			set
-			{
-				m_WiFiMan.PowerOn = value;
-				m_Cmm.PowerChanged(value);
-			}
+			set { m_Cmm.SetPower(value); }
 		}
 
 		public static bool IsConnected

@@ -1,0 +1,187 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+using Radio;
+using TelteRex;
+using TelteRexEngine;
+using Util;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>
+	/// Starts TelteRex as its Main does, on the test's thread, and drives it as a user would
+	/// </summary>
+	static class AppDriver
+	{
+		public const string Networks =
+			"CityCafe, 00-1A-2B-3C-4D-01, -48, open, , internet\n" +
+			"Airport, 00-1A-2B-3C-4D-02, -62, open, , captive\n" +
+			"HomeNet, 00-1A-2B-3C-4D-03, -58, wpa, home1234, internet\n" +
+			"OldRouter, 00-1A-2B-3C-4D-05, -80, open, , none\n";
+
+		/// <summary>
+		/// A clean machine: the given spots, radio power, no cache, default options, EULA accepted
+		/// </summary>
+		public static void Prepare(string _Networks, bool _WiFiOn)
+		{
+			File.WriteAllText(Globals.TelteRexPath(RadioDevice.NetworksFile), _Networks);
+			RadioDevice.PowerOn = _WiFiOn;
+			RadioDevice.Disassociate();
+			foreach (string file in new string[] { Globals.TelteRexPath("Cradle"), SpotList.ConnectCacheFile, SpotList.LockedCacheFile })
+				File.Delete(file);
+			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\TelteRex"))
+			{
+				foreach (string name in key.GetValueNames())
+					key.DeleteValue(name);
+			}
+			RegKey regKey = new RegKey();
+			regKey.Set("EulaShown", true);
+			regKey.Set("CheckWiFiSuspended", false);
+			regKey.Close();
+		}
+
+		/// <summary>
+		/// The main window, shown; in manual mode unless auto is asked for
+		/// </summary>
+		public static TelteRexForm Start(bool _Auto)
+		{
+			TelteRexForm form = new TelteRexForm();
+			if (!_Auto)
+				form.m_WiFiTab.NeverRoamMode();
+			form.Show();
+			Pump(delegate { return form.IsHandleCreated; }, "window shown");
+			return form;
+		}
+
+		public static TelteRexForm Start(string _Networks, bool _WiFiOn, bool _Auto)
+		{
+			Prepare(_Networks, _WiFiOn);
+			return Start(_Auto);
+		}
+
+		public static void Quit(TelteRexForm _Form)
+		{
+			if (!_Form.IsDisposed)
+				_Form.Close();
+			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// Processes the window's messages until the condition holds
+		/// </summary>
+		public static void Pump(Func<bool> _Condition, string _What)
+		{
+			Stopwatch watch = Stopwatch.StartNew();
+			while (!_Condition())
+			{
+				Assert.True(watch.ElapsedMilliseconds < 15000, "timed out waiting for: " + _What);
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>
+		/// Lets the window process what is pending
+		/// </summary>
+		public static void Settle()
+		{
+			for (int i = 0; i < 30; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>
+		/// The next modal dialog that has a button or menu item with this text gets it clicked;
+		/// the texts of the dialogs answered are added to _Seen
+		/// </summary>
+		public static void Answer(string _Text, System.Collections.Generic.List<string> _Seen)
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form.Modal && form.Visible && Click(form, form.Menu == null ? null : form.Menu.MenuItems, form.Controls, _Text, _Seen))
+					{
+						timer.Dispose();
+						return;
+					}
+				}
+			};
+			timer.Start();
+		}
+
+		private static bool Click(Form _Form, Menu.MenuItemCollection _Items, Control.ControlCollection _Controls, string _Text, System.Collections.Generic.List<string> _Seen)
+		{
+			if (_Items != null)
+			{
+				foreach (MenuItem item in _Items)
+				{
+					if (item.Text == _Text)
+					{
+						Seen(_Form, _Seen);
+						item.PerformClick();
+						return true;
+					}
+				}
+			}
+			foreach (Control control in _Controls)
+			{
+				if (control is Button && control.Text.Replace("&", "") == _Text)
+				{
+					Seen(_Form, _Seen);
+					((Button)control).PerformClick();
+					return true;
+				}
+				if (Click(_Form, null, control.Controls, _Text, _Seen))
+					return true;
+			}
+			return false;
+		}
+
+		private static void Seen(Form _Form, System.Collections.Generic.List<string> _Seen)
+		{
+			if (_Seen != null)
+				_Seen.Add(_Form.Text + ": " + AllText(_Form.Controls));
+		}
+
+		private static string AllText(Control.ControlCollection _Controls)
+		{
+			string text = string.Empty;
+			foreach (Control control in _Controls)
+				text += control.Text + " " + AllText(control.Controls);
+			return text;
+		}
+
+		/// <summary>
+		/// A private member of the form or one of its parts
+		/// </summary>
+		public static T Get<T>(object _Obj, string _Name)
+		{
+			return (T)_Obj.GetType().GetField(_Name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(_Obj);
+		}
+
+		public static void Call(object _Obj, string _Name, params object[] _Args)
+		{
+			_Obj.GetType().GetMethod(_Name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(_Obj, _Args);
+		}
+
+		public static string SpotsRows(TelteRexForm _Form)
+		{
+			string rows = string.Empty;
+			foreach (ListViewItem item in _Form.APListView.Items)
+				rows += item.SubItems[1].Text + "|" + item.SubItems[2].Text + "|" + item.SubItems[3].Text + ";";
+			return rows;
+		}
+	}
+}
