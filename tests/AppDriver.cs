@@ -36,14 +36,14 @@ namespace Tests
 			RadioDevice.Disassociate();
 			foreach (string file in new string[] { Globals.TelteRexPath("Cradle"), SpotList.ConnectCacheFile, SpotList.LockedCacheFile })
 				File.Delete(file);
-			using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\TelteRex"))
-			{
-				foreach (string name in key.GetValueNames())
-					key.DeleteValue(name);
-			}
 			RegKey regKey = new RegKey();
+			foreach (string name in new string[] { "TurnOnStartup", "PromptOnStartup", "DisableSounds", "ShowStongAP", "ShowFreeAP",
+				"LaunchApp", "TurnWiFiOff", "SortOrder", "CheckWiFiSuspended" })
+				regKey.Set(name, false);
 			regKey.Set("EulaShown", true);
-			regKey.Set("CheckWiFiSuspended", false);
+			regKey.Set("SortType", 0);
+			regKey.Set("PowerMode", 1);
+			regKey.Set("AppToRun", "Internet Explorer");
 			regKey.Close();
 		}
 
@@ -52,6 +52,9 @@ namespace Tests
 		/// </summary>
 		public static TelteRexForm Start(bool _Auto)
 		{
+			// a test that failed left its window open
+			if (TelteRexApp.m_TelteRexForm != null)
+				Quit(TelteRexApp.m_TelteRexForm);
 			TelteRexForm form = new TelteRexForm();
 			if (!_Auto)
 				form.m_WiFiTab.NeverRoamMode();
@@ -105,12 +108,24 @@ namespace Tests
 		/// </summary>
 		public static void Answer(string _Text, System.Collections.Generic.List<string> _Seen)
 		{
+			Answer(_Text, _Seen, null);
+		}
+
+		/// <summary>
+		/// The same, typing _Type into the dialog's text box first
+		/// </summary>
+		public static void Answer(string _Text, System.Collections.Generic.List<string> _Seen, string _Type)
+		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
 				foreach (Form form in Application.OpenForms)
 				{
+					if (_Type != null && form.Modal)
+						foreach (Control control in form.Controls)
+							if (control is TextBox)
+								control.Text = _Type;
 					if (form.Modal && form.Visible && Click(form, form.Menu == null ? null : form.Menu.MenuItems, form.Controls, _Text, _Seen))
 					{
 						timer.Dispose();
@@ -151,8 +166,9 @@ namespace Tests
 
 		private static void Seen(Form _Form, System.Collections.Generic.List<string> _Seen)
 		{
+			FieldInfo message = _Form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 			if (_Seen != null)
-				_Seen.Add(_Form.Text + ": " + AllText(_Form.Controls));
+				_Seen.Add(_Form.Text + ": " + (message == null ? string.Empty : message.GetValue(_Form)) + AllText(_Form.Controls));
 		}
 
 		private static string AllText(Control.ControlCollection _Controls)
@@ -173,7 +189,14 @@ namespace Tests
 
 		public static void Call(object _Obj, string _Name, params object[] _Args)
 		{
-			_Obj.GetType().GetMethod(_Name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(_Obj, _Args);
+			foreach (MethodInfo method in _Obj.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance))
+			{
+				if (method.Name == _Name && method.GetParameters().Length == _Args.Length)
+				{
+					method.Invoke(_Obj, _Args);
+					return;
+				}
+			}
 		}
 
 		public static string SpotsRows(TelteRexForm _Form)

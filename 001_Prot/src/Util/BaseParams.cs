@@ -10,7 +10,7 @@ namespace Util
 		public const string MainAssemblyName = "TelteRex";
 
 		// scan period of the engine, by power mode (low, normal, high), in msecs
-		public static readonly int[] ScanIntervals = { 60 * 1000, 20 * 1000, 10 * 1000 };
+		public static readonly int[] ScanIntervals = { 30 * 1000, 10 * 1000, 5 * 1000 };
 
 		/// <summary>
 		/// Shows the Dbg, Log and Srv tabs; a setting in the registry

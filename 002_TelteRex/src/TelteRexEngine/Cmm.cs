@@ -105,7 +105,9 @@ namespace TelteRexEngine.Cmm
 		private void Run()
 		{
 			Engine.WaitForGUI();
-			while (!m_Stop)
+			// a loop started again ends the one before
+			Thread loop = Thread.CurrentThread;
+			while (!m_Stop && m_Thread == loop)
 			{
 				try
 				{

@@ -75,7 +75,9 @@ namespace TelteRexEngine
 		private void Run()
 		{
 			Engine.WaitForGUI();
-			while (!m_Stop)
+			// a manager started again ends the one before
+			Thread loop = Thread.CurrentThread;
+			while (!m_Stop && m_Thread == loop)
 			{
 				ServiceRequest request = null;
 				lock (m_Requests)
