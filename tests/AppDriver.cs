@@ -52,12 +52,22 @@ namespace Tests
 		/// </summary>
 		public static TelteRexForm Start(bool _Auto)
 		{
+			return Start(_Auto, null);
+		}
+
+		/// <summary>
+		/// The same, with a look at the window before it is shown
+		/// </summary>
+		public static TelteRexForm Start(bool _Auto, Action<TelteRexForm> _BeforeShow)
+		{
 			// a test that failed left its window open
 			if (TelteRexApp.m_TelteRexForm != null)
 				Quit(TelteRexApp.m_TelteRexForm);
 			TelteRexForm form = new TelteRexForm();
 			if (!_Auto)
 				form.m_WiFiTab.NeverRoamMode();
+			if (_BeforeShow != null)
+				_BeforeShow(form);
 			form.Show();
 			Pump(delegate { return form.IsHandleCreated; }, "window shown");
 			return form;
@@ -197,6 +207,14 @@ namespace Tests
 					return;
 				}
 			}
+		}
+
+		public static string Lines(ListBox _ListBox)
+		{
+			string lines = string.Empty;
+			foreach (object line in _ListBox.Items)
+				lines += line + "\n";
+			return lines;
 		}
 
 		public static string SpotsRows(TelteRexForm _Form)

@@ -25,14 +25,14 @@ namespace Tests
 			return value;
 		}
 
-		private static void SetReg(string _Name, bool _Value)
+		internal static void SetReg(string _Name, bool _Value)
 		{
 			RegKey regKey = new RegKey();
 			regKey.Set(_Name, _Value);
 			regKey.Close();
 		}
 
-		private static void Select(TelteRexForm _Form, string _Name)
+		internal static void Select(TelteRexForm _Form, string _Name)
 		{
 			_Form.TabControl.SelectedIndex = (int)TelteRexForm.TelteRexTabs.SpotsTab;
 			foreach (ListViewItem item in _Form.APListView.Items)
@@ -40,7 +40,7 @@ namespace Tests
 			AppDriver.Settle();
 		}
 
-		private static void Connect(TelteRexForm _Form, string _Name, string _Expected)
+		internal static void Connect(TelteRexForm _Form, string _Name, string _Expected)
 		{
 			Select(_Form, _Name);
 			_Form.OnConnect(null, System.EventArgs.Empty);
@@ -304,7 +304,7 @@ namespace Tests
 
 			form.TabControl.SelectedIndex = (int)TelteRexForm.TelteRexTabs.DebugTab;
 			form.OnConnect(null, System.EventArgs.Empty);
-			Assert.Contains("00-1A-2B-3C-4D-01 CityCafe -48 False True False False", Lines(form.ListBoxLog));
+			Assert.Contains("00-1A-2B-3C-4D-01 CityCafe -48 False True False False", AppDriver.Lines(form.ListBoxLog));
 
 			List<string> seen = new List<string>();
 			AppDriver.Answer("Yes", seen);
@@ -314,19 +314,11 @@ namespace Tests
 			AppDriver.Quit(form);
 		}
 
-		private static string Lines(ListBox _ListBox)
-		{
-			string lines = string.Empty;
-			foreach (object line in _ListBox.Items)
-				lines += line + "\n";
-			return lines;
-		}
-
 		[Fact]
 		public void LogTabsShowPauseSaveAndClear()
 		{
 			TelteRexForm form = AppDriver.Start(AppDriver.Networks, true, false);
-			AppDriver.Pump(delegate { return Lines(form.ListBoxSrvLog).Contains("<- login"); }, "server log lines");
+			AppDriver.Pump(delegate { return AppDriver.Lines(form.ListBoxSrvLog).Contains("<- login"); }, "server log lines");
 			Engine.ShowCacheFiles();
 			form.TabControl.SelectedIndex = (int)TelteRexForm.TelteRexTabs.LogTab;
 			form.ListBoxLog.SelectedIndex = 0;
