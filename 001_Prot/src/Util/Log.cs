@@ -28,7 +28,6 @@ namespace Util
 		{
 			lock (m_Listeners)
 			{
-				m_Listeners.Clear();
 				m_Listeners.Add(_Listener);
 			}
 		}
