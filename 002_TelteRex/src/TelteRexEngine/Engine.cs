@@ -61,12 +61,13 @@ namespace TelteRexEngine
 		}
 
 		/// <summary>
-		/// Waits until the GUI can take events: its window exists
+		/// Waits until the GUI can take events: its window exists and calls from here go to its thread
+		/// (the handlers would otherwise create their controls on the engine's threads)
 		/// </summary>
 		internal static void WaitForGUI()
 		{
 			Control gui = m_EventsProc as Control;
-			while (gui != null && !gui.IsHandleCreated && !gui.IsDisposed && !m_Quitting)
+			while (gui != null && !gui.InvokeRequired && !gui.IsDisposed && !m_Quitting)
 				Thread.Sleep(50);
 		}
 
