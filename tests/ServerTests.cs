@@ -50,6 +50,8 @@ namespace Tests
 			AppDriver.Pump(delegate { return form.LabelSrvrData.Text == "Welcome Guest"; }, "guest login");
 			Assert.Equal("Connecting as Guest", texts[0]);
 			Assert.Equal("Login", form.BtnLogin.Text);
+			// the button belongs to the window's thread, where the clicks arrive
+			Assert.False(form.BtnLogin.InvokeRequired);
 			Assert.Contains("-> registration", AppDriver.Lines(form.ListBoxSrvLog));
 			int clientID = Profs.Client.CurrClientID;
 			Assert.NotEqual(BaseParams.InitCfg.UnknownClientID, clientID);
