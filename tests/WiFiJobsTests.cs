@@ -284,6 +284,18 @@ namespace Tests
 			Assert.True(form.TurnWiFiCheck.Checked);
 			Assert.Equal("/usr/bin/true", form.ComboBoxApps.Text);
 			Assert.True(RadioDevice.PowerOn);
+
+			// the program launched when connected
+			string script = Globals.TelteRexPath("launched.sh");
+			string marker = Globals.TelteRexPath("launched");
+			File.Delete(marker);
+			File.WriteAllText(script, "#!/bin/sh\ntouch '" + marker + "'\n");
+			Process.Start("chmod", "+x " + script).WaitForExit();
+			AppDriver.Get<CheckBox>(form, "CheckBoxLaunchApp").Checked = true;
+			form.ComboBoxApps.Text = script;
+			AppDriver.Pump(delegate { return form.APListView.Items.Count == 4; }, "spots listed");
+			Connect(form, "CityCafe", "CityCafe (Verified AP)");
+			AppDriver.Pump(delegate { return File.Exists(marker); }, "program launched");
 			AppDriver.Quit(form);
 			File.Delete(Globals.TelteRexPath("GpsFix.txt"));
 		}
