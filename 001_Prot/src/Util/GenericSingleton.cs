@@ -37,9 +37,11 @@ namespace Util
 
 		public static void Save(string _FileName)
 		{
+			// the instance first: creating it may load the very file
+			T instance = UniqueInstance;
 			using (FileStream fs = new FileStream(_FileName, FileMode.Create, FileAccess.Write))
 			{
-				new XmlSerializer(typeof(T)).Serialize(fs, UniqueInstance);
+				new XmlSerializer(typeof(T)).Serialize(fs, instance);
 			}
 		}
 	}
