@@ -165,7 +165,9 @@ namespace Tests
 			object handler = AppDriver.Get<object>(form, "m_NotifHandler");
 			Action<int> post = delegate(int _Command)
 			{
-				Microsoft.WindowsCE.Forms.Message message = Microsoft.WindowsCE.Forms.Message.Create(IntPtr.Zero, 0x111, new IntPtr(_Command), IntPtr.Zero);
+				Microsoft.WindowsCE.Forms.Message message = new Microsoft.WindowsCE.Forms.Message();
+				message.Msg = 0x111;
+				message.WParam = new IntPtr(_Command);
 				handler.GetType().GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 					.Invoke(handler, new object[] { message });
 			};

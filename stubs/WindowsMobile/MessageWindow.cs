@@ -8,20 +8,8 @@ namespace Microsoft.WindowsCE.Forms
 {
 	public struct Message
 	{
-		public IntPtr HWnd;
 		public int Msg;
 		public IntPtr WParam;
-		public IntPtr LParam;
-
-		public static Message Create(IntPtr _HWnd, int _Msg, IntPtr _WParam, IntPtr _LParam)
-		{
-			Message m = new Message();
-			m.HWnd = _HWnd;
-			m.Msg = _Msg;
-			m.WParam = _WParam;
-			m.LParam = _LParam;
-			return m;
-		}
 	}
 
 	public class MessageWindow
