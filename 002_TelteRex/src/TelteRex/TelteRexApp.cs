@@ -19,6 +19,8 @@ namespace TelteRex
 		static void Main()
 		{
 			TelteRexForm form = new TelteRexForm();
+			// the device's font, as the labels have it: Mono's default is too tall for the 20-pixel buttons, which then show no text
+			form.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			// the form closes itself while starting when the device has no WiFi
 			if (!form.IsDisposed)
 			{
