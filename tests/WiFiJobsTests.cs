@@ -107,6 +107,18 @@ namespace Tests
 			form.m_WiFiTab.OnWiFiOnOff(form.PicBoxWiFiOnOff, System.EventArgs.Empty);
 			Assert.True(RadioDevice.PowerOn);
 			AppDriver.Pump(delegate { return form.APListView.Items.Count == 4; }, "spots after WiFi on");
+			// off and on again in auto mode, with wake-ups while off: Home ends in the WiFi-on state
+			form.CheckBoxWiFiSuspend.CheckState = CheckState.Checked;
+			form.m_WiFiTab.OnAutoManual(form.PicBoxAutoManual, System.EventArgs.Empty);
+			AppDriver.Pump(delegate { return form.LabelStatus.Text == "CityCafe (Verified AP)"; }, "auto connect");
+			AppDriver.Settle();
+			form.m_WiFiTab.OnWiFiOnOff(form.PicBoxWiFiOnOff, System.EventArgs.Empty);
+			// the window is busy: the wake-up's data waits for it while WiFi goes on again
+			System.Threading.Thread.Sleep(500);
+			form.m_WiFiTab.OnWiFiOnOff(form.PicBoxWiFiOnOff, System.EventArgs.Empty);
+			AppDriver.Pump(delegate { return form.LabelStatus.Text == "CityCafe (Verified AP)"; }, "auto connect after WiFi on");
+			Assert.True(form.PicBoxAutoManual.Enabled);
+			Assert.Equal(TelteRex.Resources.Strings.RefreshList, form.ButtonRefresh.Text);
 			form.m_WiFiTab.OnWiFiOnOff(form.PicBoxWiFiOnOff, System.EventArgs.Empty);
 			Assert.False(RadioDevice.PowerOn);
 			AppDriver.Quit(form);

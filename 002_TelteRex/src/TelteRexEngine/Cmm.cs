@@ -235,7 +235,8 @@ namespace TelteRexEngine.Cmm
 			if (!m_PowerOn)
 			{
 				Log.DbgLog("Woke WiFi: {0} spots", Engine.TotalAPNum);
-				Engine.SendEvent(Engine2GUIMsg.EngineUpdateWifiOffData, null);
+				// the user may switch WiFi on before the GUI takes the data
+				Engine.SendEventIf(delegate { return !m_PowerOn; }, Engine2GUIMsg.EngineUpdateWifiOffData);
 			}
 		}
 

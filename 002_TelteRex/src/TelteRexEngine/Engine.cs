@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
@@ -75,6 +76,23 @@ namespace TelteRexEngine
 		{
 			if (!m_Quitting)
 				m_EventsProc.SendEvent(_EventType, _EventData);
+		}
+
+		/// <summary>
+		/// Sends the event if the condition still holds on the GUI's thread, when the GUI takes it
+		/// </summary>
+		internal static void SendEventIf(Func<bool> _Condition, Engine2GUIMsg _EventType)
+		{
+			Control gui = m_EventsProc as Control;
+			MethodInvoker send = delegate
+			{
+				if (_Condition())
+					SendEvent(_EventType, null);
+			};
+			if (gui == null || m_Quitting)
+				send();
+			else
+				gui.Invoke(send);
 		}
 
 		internal static void SendServerResponse(CCMPResIDS _ResID, object _EventData)
