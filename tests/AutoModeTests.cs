@@ -161,23 +161,23 @@ namespace Tests
 		[Fact]
 		public void NotificationMessagesReachAutoModeWiFiOffAndWakeUp()
 		{
-			TelteRexForm form = AppDriver.Start(AppDriver.Networks, true, false);
-			object handler = AppDriver.Get<object>(form, "m_NotifHandler");
-			Action<int> post = delegate(int _Command)
-			{
-				Microsoft.WindowsCE.Forms.Message message = new Microsoft.WindowsCE.Forms.Message();
-				message.Msg = 0x111;
-				message.WParam = new IntPtr(_Command);
-				handler.GetType().GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-					.Invoke(handler, new object[] { message });
-			};
+			AppDriver.Prepare(AppDriver.Networks, true);
+			RegKey regKey = new RegKey();
+			regKey.Set("PowerMode", 0);	// 30 s between scans: only the wake-up scans sooner
+			regKey.Close();
+			TelteRexForm form = AppDriver.Start(false);
+			AppDriver.Pump(delegate { return form.APListView.Items.Count == 4; }, "spots listed");
+			AppDriver.Settle();
+			// the user's answers to the notifications, and the power manager's notice
+			Action<string> post = delegate(string _Command) { File.WriteAllText(Globals.TelteRexPath("Notification"), _Command + "\n"); };
 
-			post(1001);
-			Assert.True(Engine.AutoMode);
-			post(1003);
-			AppDriver.Pump(delegate { return form.LabelStatus.Text == "CityCafe (Verified AP)"; }, "auto connect after wake-up");
-			post(1002);
-			Assert.False(RadioDevice.PowerOn);
+			File.AppendAllText(Globals.TelteRexPath(RadioDevice.NetworksFile), "Library, 00-1A-2B-3C-4D-07, -66, open, , internet\n");
+			post("1003");
+			AppDriver.Pump(delegate { return form.APListView.Items.Count == 5; }, "scan after wake-up");
+			post("1001");
+			AppDriver.Pump(delegate { return form.LabelStatus.Text == "CityCafe (Verified AP)"; }, "auto connect");
+			post("1002");
+			AppDriver.Pump(delegate { return !RadioDevice.PowerOn; }, "WiFi off");
 			Assert.Equal("TelteRex can't discover open access points when Wi-Fi is turned off.", form.LabelStatus.Text);
 			AppDriver.Quit(form);
 		}
