@@ -72,9 +72,14 @@ namespace Tests
 			TelteRexForm form = StartAsNewClient(texts);
 			AppDriver.Pump(delegate { return form.LabelSrvrData.Text == "Welcome Guest"; }, "guest login");
 
+			int height = form.TabControl.Height;
 			form.BtnLogin.PerformClick();
 			Assert.True(form.PnlSrvrLogin.Visible);
 			Assert.Equal("Cancel", form.BtnLogin.Text);
+			// the user field has the focus: the soft keyboard takes the bottom of the screen
+			Assert.Equal(height - form.InputPanel.Bounds.Height, form.TabControl.Height);
+			form.TabControl.Focus();
+			Assert.Equal(height, form.TabControl.Height);
 			form.BtnLogin.PerformClick();
 			Assert.False(form.PnlSrvrLogin.Visible);
 			Assert.Equal("Login", form.BtnLogin.Text);

@@ -1,5 +1,6 @@
 // Stand-in for Microsoft.WindowsCE.Forms.InputPanel, the Windows Mobile soft keyboard (not on this machine):
-// it only keeps its state and reports the changes; no keyboard is drawn.
+// it only keeps its state and reports the changes; no keyboard is drawn. The device has one keyboard: its
+// state and EnabledChanged are shared by all InputPanel objects.
 using System;
 using System.Drawing;
 
@@ -7,9 +8,14 @@ namespace Microsoft.WindowsCE.Forms
 {
 	public class InputPanel
 	{
-		private bool m_Enabled;
+		private static bool m_Enabled;
+		private static EventHandler m_EnabledChanged;
 
-		public event EventHandler EnabledChanged;
+		public event EventHandler EnabledChanged
+		{
+			add { m_EnabledChanged += value; }
+			remove { m_EnabledChanged -= value; }
+		}
 
 		public bool Enabled
 		{
@@ -19,8 +25,8 @@ namespace Microsoft.WindowsCE.Forms
 				if (m_Enabled != value)
 				{
 					m_Enabled = value;
-					if (EnabledChanged != null)
-						EnabledChanged(this, EventArgs.Empty);
+					if (m_EnabledChanged != null)
+						m_EnabledChanged(this, EventArgs.Empty);
 				}
 			}
 		}

@@ -340,7 +340,6 @@ namespace TelteRex
             this.TabControl.Controls.Add(this.DebugTab);
             this.TabControl.Controls.Add(this.LogTab);
             this.TabControl.Controls.Add(this.TabPageSrv);
-            this.TabControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.TabControl.Location = new System.Drawing.Point(0, 0);
             this.TabControl.Name = "TabControl";
             this.TabControl.SelectedIndex = 0;
