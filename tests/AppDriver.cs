@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -216,6 +217,35 @@ namespace Tests
 				lines += line + "\n";
 			return lines;
 		}
+
+		/// <summary>
+		/// What the native stand-in prints (the notifications) while the action runs
+		/// </summary>
+		public static string Printed(Action _Action)
+		{
+			string file = Path.GetTempFileName();
+			int saved = dup(1);
+			int target = open(file, 1 /* O_WRONLY */);
+			dup2(target, 1);
+			try
+			{
+				_Action();
+			}
+			finally
+			{
+				dup2(saved, 1);
+				close(target);
+				close(saved);
+			}
+			string printed = File.ReadAllText(file);
+			File.Delete(file);
+			return printed;
+		}
+
+		[DllImport("libc")] private static extern int dup(int _Fd);
+		[DllImport("libc")] private static extern int dup2(int _Fd, int _NewFd);
+		[DllImport("libc")] private static extern int open(string _Path, int _Flags);
+		[DllImport("libc")] private static extern int close(int _Fd);
 
 		public static string SpotsRows(TelteRexForm _Form)
 		{

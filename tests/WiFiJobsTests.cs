@@ -202,6 +202,8 @@ namespace Tests
 		{
 			TelteRexForm form = AppDriver.Start(AppDriver.Networks, true, false);
 			AppDriver.Pump(delegate { return form.APListView.Items.Count == 4; }, "spots listed");
+			// a disconnect reported while none is connected names no spot
+			Assert.DoesNotContain("Disconnected from", AppDriver.Printed(delegate { form.SendEvent(Engine2GUIMsg.EngineAPDisconnected, null); }));
 			List<string> states = new List<string>();
 			form.LabelStatus.TextChanged += delegate { states.Add(form.LabelStatus.Text); };
 
@@ -344,6 +346,8 @@ namespace Tests
 			TelteRexForm form = AppDriver.Start(AppDriver.Networks, true, false);
 			AppDriver.Pump(delegate { return AppDriver.Lines(form.ListBoxSrvLog).Contains("<- login"); }, "server log lines");
 			Engine.ShowCacheFiles();
+			form.SendEvent(Engine2GUIMsg.EngineLogUpdated, "line from the engine");
+			Assert.EndsWith("line from the engine", form.ListBoxLog.Items[form.ListBoxLog.Items.Count - 1].ToString());
 			form.TabControl.SelectedIndex = (int)TelteRexForm.TelteRexTabs.LogTab;
 			form.ListBoxLog.SelectedIndex = 0;
 			Assert.Equal(form.ListBoxLog.Items[0].ToString(), AppDriver.Get<TextBox>(form, "TextBoxLog").Text);

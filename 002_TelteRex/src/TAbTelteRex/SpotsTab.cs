@@ -141,7 +141,7 @@ namespace TelteRex
       // In these cases we don't give the intrusive Disconnect notification
       // On the other hand if the user initiated it we don't give a notification either
       string disconnectedFrom = string.Empty;
-      if (m_ListView.Count > 0)
+      if (m_ConAPPos != InvalidPos && m_ListView.Count > 0)
       {
         m_ConAPPos = InvalidPos;
 

@@ -12,7 +12,7 @@ namespace TelteRex
 
 		public enum BasePage
 		{
-			SpotsPage = TelteRexForm.TelteRexTabs.SpotsTab
+			SpotsPage = (int)TelteRexForm.TelteRexTabs.SpotsTab
 		}
 
 		[STAThread]

@@ -1095,7 +1095,7 @@ namespace TelteRex
 
 						case( Engine2GUIMsg.EngineLogUpdated ):
 							LogUpdated Delegate = m_LogUpdatedFunc;
-							Invoke(	Delegate, new Object[] { _EventData as string } );
+							Invoke(	Delegate, new Object[] { LogSource.Engine, _EventData as string } );
 							break;
 
 						case( Engine2GUIMsg.EngineCacheListUpdated ):
