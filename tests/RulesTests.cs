@@ -27,6 +27,7 @@ namespace Tests
 			Assert.True(dashed.Equals(new byte[] { 0x00, 0x1A, 0x2B, 0x3C, 0x4D, 0x5E }));
 			Assert.NotEqual(new CT_MacAddr("001A2B3C4D5F"), dashed);
 			Assert.Equal("00-1A-2B-3C-4D-5E", dashed.ToString());
+			Assert.Single(new HashSet<CT_MacAddr> { dashed, new CT_MacAddr("001A2B3C4D5E") });
 		}
 
 		[Fact]
@@ -37,6 +38,7 @@ namespace Tests
 			Assert.True(ip.Equals(new byte[] { 10, 0, 1, 2 }));
 			Assert.False(ip.Equals(new byte[] { 10, 0, 1 }));
 			Assert.Equal("10.0.1.2", ip.ToString());
+			Assert.Single(new HashSet<CT_IPAddr> { ip, new CT_IPAddr(new byte[] { 10, 0, 1, 2 }) });
 		}
 
 		[Fact]

@@ -139,6 +139,11 @@ namespace Tests
 			registration.PrepareReq();
 			Assert.Equal(new CT_MacAddr(RadioDevice.AdapterMac), registration.Req.MacAddr);
 			Assert.Equal(1000, registration.Req.SwVersion.Value);
+			// a byte a field: a build or revision past 255 does not reach the other fields
+			System.Version os = System.Environment.OSVersion.Version;
+			uint packed = Profs.Client.OSVersionAsUInt;
+			Assert.Equal(new int[] { os.Major, os.Minor, os.Build & 0xFF, os.Revision & 0xFF },
+				new int[] { (int)(packed >> 24), (int)(packed >> 16) & 0xFF, (int)(packed >> 8) & 0xFF, (int)packed & 0xFF });
 
 			LoginServiceRequest login = new LoginServiceRequest();
 			login.PrepareReq();

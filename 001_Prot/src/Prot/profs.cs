@@ -184,7 +184,7 @@ namespace Prot
 					int mi = System.Environment.OSVersion.Version.Minor;
 					int b = System.Environment.OSVersion.Version.Build;
 					int r = System.Environment.OSVersion.Version.Revision;
-					uint val = (uint)((ma << 24) + (mi << 16) + (b << 8) + (r));
+					uint val = (uint)(((ma & 0xFF) << 24) + ((mi & 0xFF) << 16) + ((b & 0xFF) << 8) + (r & 0xFF));
 					return val;
 				}
 			}

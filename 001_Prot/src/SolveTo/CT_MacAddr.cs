@@ -82,7 +82,7 @@ namespace SolveTo
         {
             // use inner field to calc hash
             if (value == null) return 0;
-            return value.GetHashCode();
+            return BitConverter.ToString(value).GetHashCode();
         }
 
         public override string ToString()

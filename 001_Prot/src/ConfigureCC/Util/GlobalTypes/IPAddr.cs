@@ -56,7 +56,7 @@ namespace SolveTo
 
         public override int GetHashCode()
         {
-            return value == null ? 0 : value.GetHashCode();
+            return value == null ? 0 : System.BitConverter.ToString(value).GetHashCode();
         }
 
         public override string ToString()
