@@ -19,7 +19,7 @@ namespace CommEngine
         public readonly int SIZE;
 
         protected CT_Uint32 m_featureBitMap = new CT_Uint32();
-        protected CT_CnuId m_cnuId = new CT_CnuId((int)0);
+        protected CT_CnuId m_cnuId = new CT_CnuId(0);
         protected CT_CnrID m_cnrId = new CT_CnrID();
         protected CT_MacAddr m_macAddr = new CT_MacAddr();
         protected CT_SSID m_ssid = new CT_SSID();

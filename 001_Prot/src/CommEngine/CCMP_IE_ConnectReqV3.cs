@@ -27,7 +27,7 @@ namespace CommEngine
         {
             m_ieId = 50;
             m_cookie = BitConverter.GetBytes(Profs.Client.CurrSessionID);
-            m_featureBitMap = new CT_Uint32((int)0);
+            m_featureBitMap = new CT_Uint32(0);
             m_cnuId = new CT_CnuId(Profs.User.CurrUserID);
             m_cnrId = new CT_CnrID(Profs.Client.CurrAccessPointID);
             m_macAddr = new CT_MacAddr(WiFiImpl.GetAssociatedMacAddrOldFrmt());
@@ -45,7 +45,7 @@ namespace CommEngine
         }
 
         protected CT_Uint32 m_featureBitMap = new CT_Uint32();
-        protected CT_CnuId m_cnuId = new CT_CnuId((int)0);
+        protected CT_CnuId m_cnuId = new CT_CnuId(0);
         protected CT_CnrID m_cnrId = new CT_CnrID();
         protected CT_MacAddr m_macAddr = new CT_MacAddr();
         protected CT_SSID m_ssid = new CT_SSID();

@@ -171,8 +171,7 @@ namespace Prot
 					int minor = Client.UniqueInstance.m_SWVersion.Minor;
 					int build = Client.UniqueInstance.m_SWVersion.Build;
 					int rev = Client.UniqueInstance.m_SWVersion.Revision;
-					int val = (major * 1000) + (minor * 100) + (build * 10) + (rev); 
-					return val;
+					return (major * 1000) + (minor * 100) + (build * 10) + (rev); 
 				}
 			}
 
@@ -184,8 +183,7 @@ namespace Prot
 					int mi = System.Environment.OSVersion.Version.Minor;
 					int b = System.Environment.OSVersion.Version.Build;
 					int r = System.Environment.OSVersion.Version.Revision;
-					uint val = (uint)(((ma & 0xFF) << 24) + ((mi & 0xFF) << 16) + ((b & 0xFF) << 8) + (r & 0xFF));
-					return val;
+					return (uint)(((ma & 0xFF) << 24) + ((mi & 0xFF) << 16) + ((b & 0xFF) << 8) + (r & 0xFF));
 				}
 			}
 		}
@@ -255,7 +253,7 @@ namespace Prot
 					// Lazy evaluation.
 					// Determine the target server IP, only when needed.
 					//
-					if ((object)Server.UniqueInstance.m_CurrCommSrvrIP == (object)UnresolvedIPAddr)
+					if (Server.UniqueInstance.m_CurrCommSrvrIP == UnresolvedIPAddr)
 					{
 						Server.UniqueInstance.m_CurrCommSrvrIP = new CT_IPAddr(BaseParams.SrvrMan.GetFixedGateWayIP().GetAddressBytes());
 					}

@@ -11,7 +11,7 @@ namespace SolveTo
         protected byte[] value;
         public CT_MeasurementType()
         {
-            value = new byte[(int)BaseParams.IPAddressLength];
+            value = new byte[BaseParams.IPAddressLength];
         }
 
         public  CT_MeasurementType(EMsrType msrType) 

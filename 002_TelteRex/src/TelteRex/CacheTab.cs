@@ -20,7 +20,7 @@ namespace TelteRex
 		public CacheTab()
 		{
 			m_CacheListView = TelteRexApp.m_TelteRexForm.CacheListView;
-			m_ObjPool = new StatesObjPool((int)APList.MaxAPListSize, this);
+			m_ObjPool = new StatesObjPool(APList.MaxAPListSize, this);
 		}
 
 		public void FormLoading()

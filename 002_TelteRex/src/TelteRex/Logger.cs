@@ -26,7 +26,7 @@ namespace TelteRex
 
 		internal void Init(IList _LogList)
 		{
-			m_LogStr = new StringBuilder((int)BaseParams.MaxLogStr);
+			m_LogStr = new StringBuilder(BaseParams.MaxLogStr);
 			m_Logs = _LogList;
 		}
 

@@ -15,7 +15,7 @@ namespace TelteRex
 		public MyListView()
 		{
 			m_ListView = TelteRexApp.m_TelteRexForm.APListView;
-			m_ObjPool = new StatesObjPool((int)APList.MaxAPListSize, this);
+			m_ObjPool = new StatesObjPool(APList.MaxAPListSize, this);
 		}
 
 		public ListViewItem this[int index]

@@ -476,7 +476,7 @@ namespace TelteRex
     {
       bool ReturnVal = false;
       EditBoxForm _EBForm = new EditBoxForm();
-      _EBForm.Owner = (System.Windows.Forms.Form)TelteRexApp.m_TelteRexForm;
+      _EBForm.Owner = TelteRexApp.m_TelteRexForm;
 
       _EBForm.ShowDialog();
       if (_EBForm.DialogResult == DialogResult.OK)

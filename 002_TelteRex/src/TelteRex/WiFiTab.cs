@@ -148,9 +148,7 @@ namespace TelteRex
 		{
 			if (TelteRexApp.m_TelteRexForm.LabelTotalAP.Text != string.Empty)
 			{
-				TimeSpan ts;
-				DateTime now = DateTime.Now;
-				ts = now.Subtract(m_LastScanTime);
+				TimeSpan ts = DateTime.Now.Subtract(m_LastScanTime);
 				TelteRexApp.m_TelteRexForm.LabelSignal.Text = Strings.LastWakeUpAgo +
 				(ts.Hours * 60 + ts.Minutes).ToString() + " mins " +
 				ts.Seconds.ToString() + " secs ago";

@@ -890,7 +890,7 @@ namespace TelteRex
             CheckBoxPromptWiFiOn.Enabled = !CheckBoxTurnWiFiOn.Checked;
 
             m_WiFiTab.PowerOperMode = (TelteRexEngine.Cmm.ModeOfOperation)regKey.GetInt("PowerMode", 1);
-			m_SpotsTab.SortType				= (APList.SortType)(byte)regKey.GetInt("SortType", 0 );
+			m_SpotsTab.SortType				= (APList.SortType)regKey.GetInt("SortType", 0 );
 			
 			switch( m_SpotsTab.SortType )
 			{
@@ -938,7 +938,7 @@ namespace TelteRex
 			regKey.Set("ShowFreeAP" ,MenuItemFreeAP.Checked );
 			regKey.Set("TurnWiFiOff" ,TurnWiFiCheck.Checked );
 			regKey.Set("SortOrder" ,m_SpotsTab.SortDown );
-			regKey.Set("SortType",(int)(byte)m_SpotsTab.SortType );
+			regKey.Set("SortType",(int)m_SpotsTab.SortType );
 			regKey.Set("PowerMode",(int)m_WiFiTab.PowerOperMode );
 			regKey.Set("AppToRun" ,m_OptionsTab.AppToRun );
 			
@@ -1065,13 +1065,11 @@ namespace TelteRex
 							break;
 
 						case( Engine2GUIMsg.EngineAPVerifying ):
-							APVerifying VerifyingDelegate = m_APVerifyingFunc;
-							Invoke(	VerifyingDelegate, new Object[] { _EventData as Prot.APInfo });
+							Invoke(	m_APVerifyingFunc, new Object[] { _EventData as Prot.APInfo });
 							break;
 
 						case( Engine2GUIMsg.EngineManualAPVerifying ):
-							ManualAPVerifying ManualVerifyingDelegate = m_ManualAPVerifyingFunc;
-							Invoke(	ManualVerifyingDelegate, new Object[] { _EventData as string });
+							Invoke(	m_ManualAPVerifyingFunc, new Object[] { _EventData as string });
 							break;
 
 						case( Engine2GUIMsg.EngineManualAPConnectComplete ):
@@ -1079,23 +1077,19 @@ namespace TelteRex
 							break;
 
 						case( Engine2GUIMsg.EngineManualTryingToConnect ):
-							ManualTryingToConnect MTTCDelegate = m_ManualTryingToConnectFunc;
-							Invoke(	MTTCDelegate, new Object[] { _EventData as string });
+							Invoke(	m_ManualTryingToConnectFunc, new Object[] { _EventData as string });
 							break;
 
 						case( Engine2GUIMsg.EngineAPAssociated ):
-							APAssociated APADelegate = m_APAssociatedFunc;
-							Invoke( APADelegate, new Object[] { _EventData as Prot.APInfo });
+							Invoke( m_APAssociatedFunc, new Object[] { _EventData as Prot.APInfo });
 							break;
 
 						case( Engine2GUIMsg.EngineTryingToConnect):
-							TryingToConnect delegateTryingToConnect = m_TryingToConnectFunc;
-							Invoke(	delegateTryingToConnect, new Object[] { _EventData as Prot.APInfo } );
+							Invoke(	m_TryingToConnectFunc, new Object[] { _EventData as Prot.APInfo } );
 							break;
 
 						case( Engine2GUIMsg.EngineLogUpdated ):
-							LogUpdated Delegate = m_LogUpdatedFunc;
-							Invoke(	Delegate, new Object[] { LogSource.Engine, _EventData as string } );
+							Invoke(	m_LogUpdatedFunc, new Object[] { LogSource.Engine, _EventData as string } );
 							break;
 
 						case( Engine2GUIMsg.EngineCacheListUpdated ):
@@ -1115,8 +1109,7 @@ namespace TelteRex
 							break;
 
 						case( Engine2GUIMsg.EngineManualConnectFailed ):
-							ManualConnectFailed ManualConnectFailedDelegate = m_ManualConnectFailed;
-							Invoke( ManualConnectFailedDelegate , new Object[] {_EventData as string } );
+							Invoke( m_ManualConnectFailed , new Object[] {_EventData as string } );
 							break;
 
 						case( Engine2GUIMsg.EngineActivSyncDetected ):
@@ -1405,8 +1398,7 @@ namespace TelteRex
 			{
 				try
 				{
-					bool reged = (bool) _SrvrData;
-					if( reged )
+					if( (bool) _SrvrData )
 					{
 						SetConnectingAsText();
 					}
