@@ -113,7 +113,7 @@ namespace CommEngine
 	
 	    public override void PrepareIE()
         {
-            m_ieId = 28;            // => I'm not setting it according to IE id enum
+            m_ieId = (int)Prot.Enums.CCMPIEIDS.CCMP_IE_ID_CLIENT_REG_REQ;
             m_swVersion = new SolveTo.CT_Uint32(Prot.Profs.Client.SWVersionAsUInt);
             m_macAddr = new SolveTo.CT_MacAddr(Prot.Profs.Client.AdapterMacAddr);
             m_osMajor = new SolveTo.CT_Uint32(System.Environment.OSVersion.Version.Major + 1000);

@@ -25,7 +25,7 @@ namespace CommEngine
 
         public override void PrepareIE()
         {
-            m_ieId = 50;
+            m_ieId = (short)CCMPIEIDS.CCMP_IE_ID_CONNECT_REQ;
             m_cookie = BitConverter.GetBytes(Profs.Client.CurrSessionID);
             m_featureBitMap = new CT_Uint32(0);
             m_cnuId = new CT_CnuId(Profs.User.CurrUserID);

@@ -45,22 +45,22 @@ namespace SolveTo
                 s = "None";
             }
              
-            if ((val & 128) != 0)
+            if ((val & (int)EMsrType.MSR_TYPE_ACCESSIBILITY_STATE_CHANGED) != 0)
             {
                 s = s + " AccChgd";
             }
             
-            if ((val & 2048) != 0)
+            if ((val & (int)EMsrType.MSR_TYPE_CAPTIVE_PORTAL_DETECTED) != 0)
             {
                 s = s + " CP";
             }
             
-            if ((val & 1) != 0)
+            if ((val & (int)EMsrType.MSR_TYPE_DEFAULT_AP) != 0)
             {
                 s = s + " DfAP";
             }
             
-            if ((val & 64) != 0)
+            if ((val & (int)EMsrType.MSR_TYPE_LONG_TRIP_MEASURED) != 0)
             {
                 s = s + " LngTrp";
             }

@@ -20,7 +20,7 @@ namespace SolveTo
         public byte[] Value
         {
             set { this.value = value; }
-            get { byte[] retValue = new byte[4];
+            get { byte[] retValue = new byte[Util.BaseParams.IPAddressLength];
                 retValue[0] = value[0];
                 retValue[1] = value[1];
                 retValue[2] = value[2];

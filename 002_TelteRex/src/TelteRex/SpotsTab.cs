@@ -110,7 +110,7 @@ namespace TelteRex
       {
         m_IgnoreDisconnect = false;
 
-        m_ConAPPos = 0;
+        m_ConAPPos = DefConAPPos;
         if (m_ListView[0].BackColor != Color.Orchid)
         {
           // Sort the Connected AP to the top and highlight it
@@ -210,7 +210,7 @@ namespace TelteRex
       {
         ListViewItem lvi = CreateAPListItem(m_APList[ConAPPos], ConAPPos);
         m_ListView.Insert(0, lvi);
-        m_ConAPPos = 0;
+        m_ConAPPos = DefConAPPos;
         m_ListView[m_ConAPPos].BackColor = Color.Orchid;
       }
 

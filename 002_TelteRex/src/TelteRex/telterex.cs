@@ -889,8 +889,8 @@ namespace TelteRex
 
             CheckBoxPromptWiFiOn.Enabled = !CheckBoxTurnWiFiOn.Checked;
 
-            m_WiFiTab.PowerOperMode = (TelteRexEngine.Cmm.ModeOfOperation)regKey.GetInt("PowerMode", 1);
-			m_SpotsTab.SortType				= (APList.SortType)regKey.GetInt("SortType", 0 );
+            m_WiFiTab.PowerOperMode = (TelteRexEngine.Cmm.ModeOfOperation)regKey.GetInt("PowerMode", (int)TelteRexEngine.Cmm.ModeOfOperation.NormalPower);
+			m_SpotsTab.SortType				= (APList.SortType)regKey.GetInt("SortType", (int)APList.SortType.SortByName );
 			
 			switch( m_SpotsTab.SortType )
 			{
@@ -1573,8 +1573,8 @@ namespace TelteRex
 			m_OptionsTab			= new OptionsTab();
 			m_CacheTab				= new CacheTab();
 			m_SpotsTab				= new SpotsTab();
-			m_LogTab				= new LogTab( ButtonPause, ListBoxLog, 4, "TelteRexLog.txt" );
-			m_LogSrvTab				= new LogTab( ButtonPauseSrvLog, ListBoxSrvLog, 5, "ServerLog.txt" );
+			m_LogTab				= new LogTab( ButtonPause, ListBoxLog, (int)TelteRexTabs.LogTab, "TelteRexLog.txt" );
+			m_LogSrvTab				= new LogTab( ButtonPauseSrvLog, ListBoxSrvLog, (int)TelteRexTabs.SrvTab, "ServerLog.txt" );
 			m_WiFiTab.UpdateTodayScreen("TelteRex Starting", string.Empty );
 			m_NotifHandler			= new NotifHandler();
 			GUINative.SetNotifHandler( m_NotifHandler.Hwnd );
@@ -1678,9 +1678,9 @@ namespace TelteRex
 
 				if( !Util.BaseParams.LogActivated )
 				{
-					TabControl.TabPages.RemoveAt(3);
-					TabControl.TabPages.RemoveAt(3);
-					TabControl.TabPages.RemoveAt(3);
+					TabControl.TabPages.RemoveAt((int)TelteRexTabs.DebugTab);
+					TabControl.TabPages.RemoveAt((int)TelteRexTabs.DebugTab);
+					TabControl.TabPages.RemoveAt((int)TelteRexTabs.DebugTab);
 					LogTab.Dispose();
 					TabPageSrv.Dispose();
 					LogTab = null;
