@@ -439,11 +439,11 @@ namespace TelteRex
     /// </summary>
     private void Connect()
     {
-      bool wasWiFiOn = !TelteRexEngine.Engine.WiFiOn;
-      if (wasWiFiOn == false || MsgBox.Que(TelteRex.Resources.Strings.TurnWiFiOn))
+      bool wasWiFiOff = !TelteRexEngine.Engine.WiFiOn;
+      if (wasWiFiOff == false || MsgBox.Que(TelteRex.Resources.Strings.TurnWiFiOn))
       {
         // Turn on Wifi if it's off
-        if (wasWiFiOn)
+        if (wasWiFiOff)
           TelteRexEngine.Engine.WiFiOn = true;
 
         int SelRow = m_ListView.SelIndex;

@@ -8,7 +8,7 @@ namespace TelteRex {
     #region Mobile
     internal delegate void ActivSyncDetected();
 
-    internal delegate void TryingToConnect (APInfo _APName);
+    internal delegate void TryingToConnect (APInfo _APInfo);
     internal delegate void APAssociated (APInfo _APInfo);
 
     internal delegate void APDisconnected ();

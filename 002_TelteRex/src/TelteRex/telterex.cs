@@ -27,7 +27,7 @@ namespace TelteRex
 		public System.Windows.Forms.TabPage SpotsTab;
 		public System.Windows.Forms.ListView APListView;
 		public System.Windows.Forms.ColumnHeader NameHeader;
-		public System.Windows.Forms.ColumnHeader Signaleader;
+		public System.Windows.Forms.ColumnHeader SignalHeader;
 		public System.Windows.Forms.ColumnHeader TypeHeader;
 		public System.Windows.Forms.MenuItem ConnectMenuItem;
 		public System.Windows.Forms.MenuItem RightSoftKey;
@@ -57,7 +57,7 @@ namespace TelteRex
 		private System.Windows.Forms.MenuItem MenuItemShowOnly;
 		public System.Windows.Forms.MenuItem MenuItemStrongAP;
 		public System.Windows.Forms.MenuItem MenuItemFreeAP;
-		private System.Windows.Forms.MenuItem MenuItemSortName;
+		private System.Windows.Forms.MenuItem MenuItemSortBy;
 		private System.Windows.Forms.MenuItem MenuItemStatusSort;
 		private System.Windows.Forms.MenuItem MenuItemQualitySort;
 		private System.Windows.Forms.MenuItem MenuItemNameSort;
@@ -172,7 +172,7 @@ namespace TelteRex
             this.MenuItemShowOnly = new System.Windows.Forms.MenuItem();
             this.MenuItemStrongAP = new System.Windows.Forms.MenuItem();
             this.MenuItemFreeAP = new System.Windows.Forms.MenuItem();
-            this.MenuItemSortName = new System.Windows.Forms.MenuItem();
+            this.MenuItemSortBy = new System.Windows.Forms.MenuItem();
             this.MenuItemStatusSort = new System.Windows.Forms.MenuItem();
             this.MenuItemQualitySort = new System.Windows.Forms.MenuItem();
             this.MenuItemNameSort = new System.Windows.Forms.MenuItem();
@@ -200,7 +200,7 @@ namespace TelteRex
             this.APListView = new System.Windows.Forms.ListView();
             this.IconHeader = new System.Windows.Forms.ColumnHeader();
             this.NameHeader = new System.Windows.Forms.ColumnHeader();
-            this.Signaleader = new System.Windows.Forms.ColumnHeader();
+            this.SignalHeader = new System.Windows.Forms.ColumnHeader();
             this.TypeHeader = new System.Windows.Forms.ColumnHeader();
             this.APListMenu = new System.Windows.Forms.ContextMenu();
             this.menuItem1 = new System.Windows.Forms.MenuItem();
@@ -268,7 +268,7 @@ namespace TelteRex
             this.RightSoftKey.MenuItems.Add(this.MenuItemRepair);
             this.RightSoftKey.MenuItems.Add(this.menuItem3);
             this.RightSoftKey.MenuItems.Add(this.MenuItemShowOnly);
-            this.RightSoftKey.MenuItems.Add(this.MenuItemSortName);
+            this.RightSoftKey.MenuItems.Add(this.MenuItemSortBy);
             this.RightSoftKey.Text = "Menu";
             // 
             // MenuItemQuit
@@ -310,12 +310,12 @@ namespace TelteRex
             this.MenuItemFreeAP.Text = "Free Spots";
             this.MenuItemFreeAP.Click += new System.EventHandler(this.OnAPListFilter);
             // 
-            // MenuItemSortName
+            // MenuItemSortBy
             // 
-            this.MenuItemSortName.MenuItems.Add(this.MenuItemStatusSort);
-            this.MenuItemSortName.MenuItems.Add(this.MenuItemQualitySort);
-            this.MenuItemSortName.MenuItems.Add(this.MenuItemNameSort);
-            this.MenuItemSortName.Text = "Sort By";
+            this.MenuItemSortBy.MenuItems.Add(this.MenuItemStatusSort);
+            this.MenuItemSortBy.MenuItems.Add(this.MenuItemQualitySort);
+            this.MenuItemSortBy.MenuItems.Add(this.MenuItemNameSort);
+            this.MenuItemSortBy.Text = "Sort By";
             // 
             // MenuItemStatusSort
             // 
@@ -530,7 +530,7 @@ namespace TelteRex
             this.APListView.BackColor = System.Drawing.Color.LightCyan;
             this.APListView.Columns.Add(this.IconHeader);
             this.APListView.Columns.Add(this.NameHeader);
-            this.APListView.Columns.Add(this.Signaleader);
+            this.APListView.Columns.Add(this.SignalHeader);
             this.APListView.Columns.Add(this.TypeHeader);
             this.APListView.ContextMenu = this.APListMenu;
             this.APListView.Dock = System.Windows.Forms.DockStyle.Top;
@@ -554,10 +554,10 @@ namespace TelteRex
             this.NameHeader.Text = "Name";
             this.NameHeader.Width = 80;
             // 
-            // Signaleader
+            // SignalHeader
             // 
-            this.Signaleader.Text = "Signal";
-            this.Signaleader.Width = 60;
+            this.SignalHeader.Text = "Signal";
+            this.SignalHeader.Width = 60;
             // 
             // TypeHeader
             // 
