@@ -11,7 +11,7 @@ namespace CommEngine
         protected short m_ieId;
         protected short m_msgLength;
         protected CT_Uint16 m_alphaRssi;
-        protected CT_Uint16 m_alphaRing;
+        protected CT_Uint16 m_alphaPing;
         protected CT_Uint16 m_pingTTL;
         protected CT_Uint16 m_sysqSelect;
         protected CT_Uint16 m_sysqRoam;
