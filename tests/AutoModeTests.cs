@@ -84,7 +84,7 @@ namespace Tests
 		public void WiFiOffWakeUpsCountTheSpotsOnlyWithTheOption()
 		{
 			AppDriver.Prepare(AppDriver.Networks, false);
-			WiFiJobsTests.SetReg("CheckWiFiSuspended", true);
+			WiFiTests.SetReg("CheckWiFiSuspended", true);
 			TelteRexForm form = AppDriver.Start(false);
 			AppDriver.Pump(delegate { return form.LabelTotalAP.Text == "4 spots available, 0 internet verified"; }, "wake-up totals");
 			Assert.StartsWith("Last wake up: 0 mins", form.LabelSignal.Text);

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The rules the jobs rest on: protocol types, spot rules, the radio, the engine's spot list
+	/// The rules under the program: protocol types, spot rules, the radio, the engine's spot list
 	/// </summary>
 	public class RulesTests
 	{

@@ -116,7 +116,7 @@ namespace Tests
 			List<string> texts = new List<string>();
 			TelteRexForm form = StartAsNewClient(texts, AppDriver.Networks + "Bakery, 00-1A-2B-3C-4D-0B, -45, open, , internet\n");
 			AppDriver.Pump(delegate { return form.LabelSrvrData.Text == "Welcome Guest" && form.APListView.Items.Count == 5; }, "guest login");
-			WiFiJobsTests.Connect(form, "Bakery", "Bakery (Verified AP)");
+			WiFiTests.Connect(form, "Bakery", "Bakery (Verified AP)");
 			AppDriver.Pump(delegate { return AppDriver.Lines(form.ListBoxSrvLog).Contains("<- topology: 5 spots, 1 users on spot"); }, "second topology");
 			Assert.Equal("Welcome Guest, 1 User on spot", form.LabelSrvrData.Text);
 			string log = AppDriver.Lines(form.ListBoxSrvLog);
@@ -131,7 +131,7 @@ namespace Tests
 			List<string> texts = new List<string>();
 			TelteRexForm form = StartAsNewClient(texts);
 			AppDriver.Pump(delegate { return form.LabelSrvrData.Text == "Welcome Guest" && form.APListView.Items.Count == 4; }, "guest login");
-			WiFiJobsTests.Connect(form, "CityCafe", "CityCafe (Verified AP)");
+			WiFiTests.Connect(form, "CityCafe", "CityCafe (Verified AP)");
 			AppDriver.Pump(delegate { return Regex.Matches(AppDriver.Lines(form.ListBoxSrvLog), "<- topology").Count == 2; }, "server reports done");
 			CT_MacAddr cafe = new CT_MacAddr("00-1A-2B-3C-4D-01");
 

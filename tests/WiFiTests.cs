@@ -13,9 +13,9 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The WiFi jobs, from the program's start
+	/// The start, the WiFi switch, the spots, connecting, the options and the tabs, from the program's start
 	/// </summary>
-	public class WiFiJobsTests
+	public class WiFiTests
 	{
 		private static string Reg(string _Name)
 		{
