@@ -83,9 +83,9 @@ namespace Tests
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "TelteRexNoEula");
 			Directory.CreateDirectory(dir);
+			AppDriver.Prepare(AppDriver.Networks, true);
 			foreach (string file in new string[] { "TelteRex.exe", "TelteRex.exe.config", "Prot.dll", "libtelterexstubs.so", RadioDevice.NetworksFile })
 				File.Copy(Globals.TelteRexPath(file), Path.Combine(dir, file), true);
-			AppDriver.Prepare(AppDriver.Networks, true);
 			SetReg("EulaShown", false);
 
 			Process app = Process.Start(new ProcessStartInfo("mono", Path.Combine(dir, "TelteRex.exe")) { UseShellExecute = false });
