@@ -250,6 +250,16 @@ namespace Tests
 			AppDriver.Answer("OK", seen, "home1234");
 			form.APListMenu.MenuItems[1].PerformClick();
 			AppDriver.Pump(delegate { return form.LabelStatus.Text == "HomeNet (Verified AP)"; }, "HomeNet connected with Enter Key");
+
+			// WiFi off: Connect asks to turn it on, and the window ends as WiFi switched on from Home
+			form.m_WiFiTab.OnWiFiOnOff(form.PicBoxWiFiOnOff, System.EventArgs.Empty);
+			AppDriver.Answer("Yes", seen);
+			Select(form, "CityCafe");
+			form.OnConnect(null, System.EventArgs.Empty);
+			Assert.Contains("Turn Wi-Fi On", seen[seen.Count - 1]);
+			AppDriver.Pump(delegate { return form.LabelStatus.Text == "CityCafe (Verified AP)"; }, "CityCafe connected after WiFi on");
+			Assert.Equal(TelteRex.Resources.Strings.RefreshList, form.ButtonRefresh.Text);
+			Assert.True(form.MenuItemRepair.Enabled);
 			AppDriver.Quit(form);
 		}
 

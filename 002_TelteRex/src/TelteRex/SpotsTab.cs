@@ -444,7 +444,7 @@ namespace TelteRex
       {
         // Turn on Wifi if it's off
         if (wasWiFiOff)
-          TelteRexEngine.Engine.WiFiOn = true;
+          TelteRexApp.m_TelteRexForm.m_WiFiTab.TurnWiFiOn();
 
         int SelRow = m_ListView.SelIndex;
         int APListPos = (int)m_ListView[SelRow].Tag;
