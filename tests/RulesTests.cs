@@ -28,6 +28,7 @@ namespace Tests
 			Assert.NotEqual(new CT_MacAddr("001A2B3C4D5F"), dashed);
 			Assert.Equal("00-1A-2B-3C-4D-5E", dashed.ToString());
 			Assert.Single(new HashSet<CT_MacAddr> { dashed, new CT_MacAddr("001A2B3C4D5E") });
+			Assert.Equal(string.Empty, new CT_MacAddr().ToString());
 		}
 
 		[Fact]
@@ -39,6 +40,7 @@ namespace Tests
 			Assert.False(ip.Equals(new byte[] { 10, 0, 1 }));
 			Assert.Equal("10.0.1.2", ip.ToString());
 			Assert.Single(new HashSet<CT_IPAddr> { ip, new CT_IPAddr(new byte[] { 10, 0, 1, 2 }) });
+			Assert.Equal(string.Empty, new CT_IPAddr().ToString());
 		}
 
 		[Fact]

@@ -87,6 +87,7 @@ namespace SolveTo
 
         public override string ToString()
         {
+            if (value == null) return string.Empty;
             return BitConverter.ToString(value);
         }
     }

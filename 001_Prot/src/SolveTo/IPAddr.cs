@@ -61,7 +61,7 @@ namespace SolveTo
 
         public override string ToString()
         {
-            return string.Format("{0}.{1}.{2}.{3}", value[0], value[1], value[2], value[3]);
+            return value == null ? string.Empty : string.Format("{0}.{1}.{2}.{3}", value[0], value[1], value[2], value[3]);
         }
     }
 }
