@@ -139,6 +139,8 @@ namespace Tests
 			registration.PrepareReq();
 			Assert.Equal(new CT_MacAddr(RadioDevice.AdapterMac), registration.Req.MacAddr);
 			Assert.Equal(1000, registration.Req.SwVersion.Value);
+			// the service pack, none here, and not the platform's number (Unix, 4)
+			Assert.Equal(0, registration.Req.OsServicePack.Value);
 			// a byte a field: a build or revision past 255 does not reach the other fields
 			System.Version os = System.Environment.OSVersion.Version;
 			uint packed = Profs.Client.OSVersionAsUInt;

@@ -118,7 +118,7 @@ namespace CommEngine
             m_macAddr = new SolveTo.CT_MacAddr(Prot.Profs.Client.AdapterMacAddr);
             m_osMajor = new SolveTo.CT_Uint32(System.Environment.OSVersion.Version.Major + 1000);
             m_osMinor = new SolveTo.CT_Uint32(System.Environment.OSVersion.Version.Minor);
-            m_osServicePack = new SolveTo.CT_Uint16((short)System.Environment.OSVersion.Platform);
+            m_osServicePack = new SolveTo.CT_Uint16(System.Math.Max(System.Environment.OSVersion.Version.MajorRevision, (short)0));
             m_featurereMap = new SolveTo.CT_Uint32(0);			// Reserved features map
         }
     }
