@@ -69,13 +69,25 @@ namespace Tests
 		public void DecliningTheEulaAsksThenCancels()
 		{
 			List<string> seen = new List<string>();
-			AppDriver.Answer("Decline", seen);
-			AppDriver.Answer("Yes", seen);
-			using (Form eula = (Form)System.Activator.CreateInstance(typeof(TelteRexForm).Assembly.GetType("TelteRex.EulaForm")))
+			System.Type eulaForm = typeof(TelteRexForm).Assembly.GetType("TelteRex.EulaForm");
+			// a EULA that is there but can't be read is not offered for accepting; the next, read, is
+			AppDriver.Answer("Accept", seen);
+			using (new FileStream(Globals.TelteRexPath("EULA.TXT"), FileMode.Open, FileAccess.Read, FileShare.None))
+			using (Form eula = (Form)System.Activator.CreateInstance(eulaForm))
 			{
 				Assert.Equal(DialogResult.Cancel, eula.ShowDialog());
 			}
-			Assert.Contains("license agreement was declined", seen[1]);
+			using (Form eula = (Form)System.Activator.CreateInstance(eulaForm))
+			{
+				Assert.Equal(DialogResult.OK, eula.ShowDialog());
+			}
+			AppDriver.Answer("Decline", seen);
+			AppDriver.Answer("Yes", seen);
+			using (Form eula = (Form)System.Activator.CreateInstance(eulaForm))
+			{
+				Assert.Equal(DialogResult.Cancel, eula.ShowDialog());
+			}
+			Assert.Contains("license agreement was declined", seen[2]);
 		}
 
 		[Fact]

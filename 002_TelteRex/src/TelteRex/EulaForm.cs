@@ -108,6 +108,8 @@ namespace TelteRex
 			}
 			catch (Exception)
 			{
+				DialogResult = DialogResult.Cancel;
+				Close();
 			}
 			finally
 			{
