@@ -118,6 +118,8 @@ namespace Tests
 
 			form.m_WiFiTab.OnWiFiOnOff(form.PicBoxWiFiOnOff, System.EventArgs.Empty);
 			Assert.True(RadioDevice.PowerOn);
+			// in manual mode too the Today screen leaves WiFi Off at once
+			Assert.Equal(TelteRex.Resources.Strings.LookingForInet, Reg("TelteRexToday"));
 			AppDriver.Pump(delegate { return form.APListView.Items.Count == 4; }, "spots after WiFi on");
 			// off and on again in auto mode, with wake-ups while off: Home ends in the WiFi-on state
 			form.CheckBoxWiFiSuspend.CheckState = CheckState.Checked;

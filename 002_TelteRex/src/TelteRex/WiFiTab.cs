@@ -375,8 +375,8 @@ namespace TelteRex
 
 		public void TurnWiFiOn()
 		{
-			SetWifiOnState();
 			Engine.WiFiOn = true;
+			SetWifiOnState();
 		}
 
 		public void TurnWiFiOff()
