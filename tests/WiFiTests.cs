@@ -285,6 +285,10 @@ namespace Tests
 			Assert.Equal(ModeOfOperation.LowPower, Engine.Cmm.OperationMode);
 			AppDriver.Call(form, "SliderPowerValueChanged", form.PicBoxSlider, new MouseEventArgs(MouseButtons.Left, 1, 230, 10, 0));
 			Assert.Equal(ModeOfOperation.HighPower, Engine.Cmm.OperationMode);
+			// a slider width that three does not divide: its right edge is high power still
+			form.PicBoxSlider.Width = 241;
+			AppDriver.Call(form, "SliderPowerValueChanged", form.PicBoxSlider, new MouseEventArgs(MouseButtons.Left, 1, 240, 10, 0));
+			Assert.Equal(ModeOfOperation.HighPower, Engine.Cmm.OperationMode);
 			AppDriver.Quit(form);
 
 			form = AppDriver.Start(false);

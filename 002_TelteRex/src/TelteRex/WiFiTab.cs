@@ -204,7 +204,7 @@ namespace TelteRex
 		{
 			int width = TelteRexApp.m_TelteRexForm.PicBoxSlider.Bounds.Width;
 			int itemWidth = width / 3;
-			PowerOperMode = (ModeOfOperation)(e.X / itemWidth);
+			PowerOperMode = (ModeOfOperation)Math.Min(e.X / itemWidth, (int)ModeOfOperation.HighPower);
 			Engine.Cmm.OperationMode = m_PowerOperMode;
 		}
 
