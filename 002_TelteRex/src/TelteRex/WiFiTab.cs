@@ -150,7 +150,7 @@ namespace TelteRex
 			{
 				TimeSpan ts = DateTime.Now.Subtract(m_LastScanTime);
 				TelteRexApp.m_TelteRexForm.LabelSignal.Text = Strings.LastWakeUpAgo +
-				((ts.Days * 24 + ts.Hours) * 60 + ts.Minutes).ToString() + " mins " +
+				((int)ts.TotalMinutes).ToString() + " mins " +
 				ts.Seconds.ToString() + " secs ago";
 			}
 		}
